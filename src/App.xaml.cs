@@ -1,0 +1,10 @@
+namespace MPDisplayConfig {
+    using System.Windows;
+    
+    
+    /// <summary>
+    /// App
+    /// </summary>
+    public partial class App : Application {
+    }
+}
