@@ -363,6 +363,17 @@ namespace MPDisplayConfig
 
         private void Btn_Connection_Test_Click(object sender, RoutedEventArgs e)
         {
+            try
+            {
+                using (var client = new System.Net.Sockets.TcpClient())
+                {
+                    StatusConnection = client.ConnectAsync(Settings.Connection_IPAddress, Settings.Connection_Port).Wait(2000) ? "Connected" : "Failed";
+                }
+            }
+            catch (Exception)
+            {
+                StatusConnection = "Failed";
+            }
         }
 
         private void Btn_Connection_Restart_Click(object sender, RoutedEventArgs e)
