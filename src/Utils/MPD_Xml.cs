@@ -84,7 +84,6 @@ namespace MPDisplay.Utils
             if (changed)
             {
                 document.Save(filename);
-                changed = false;
             }
         }
 
