@@ -44,18 +44,20 @@ namespace MPDisplayConfig
                     StatusServer = ServiceHelper.IsServiceRunning("MPDisplayServer") ? "Running" : "Stopped";
                 }
                 AspectRatios = new List<string> { "16:9", "4:3" };
-                LoadSkins();
-                LoadLanguages();
-                LoadScreens();
                 if (string.IsNullOrEmpty(PathProgramData))
                 {
                     MessageBox.Show("Could Not Read Data Path From Registry", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     Close();
+                    return;
                 }
+                LoadSkins();
+                LoadLanguages();
+                LoadScreens();
                 if (!File.Exists(PathProgramData + "MPDisplay.xml"))
                 {
                     MessageBox.Show(PathProgramData + "MPDisplay.xml Does Not Exist", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     Close();
+                    return;
                 }
                 LoadSettings(PathProgramData + "MPDisplay.xml");
                 LoadHovers(Settings.GlobalSkinSettings_Language.Filename);
@@ -485,7 +487,7 @@ namespace MPDisplayConfig
 
         private Language GetLanguageByXmlName(string name)
         {
-            return Languages.Find(l => l.XmlName.Equals(name));
+            return Languages.Find(l => l.XmlName.Equals(name)) ?? Languages.FirstOrDefault();
         }
 
         private void LoadScreens()
