@@ -170,9 +170,8 @@ namespace MPDisplayConfig
         {
             get
             {
-                var pathProgData = Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\MPDisplay", "ProgramDataPath", @"C:\ProgramData\MPDisplay++\") as string ??
-                                       Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MPDisplay", "ProgramDataPath", @"C:\ProgramData\MPDisplay++\") as string;
-                return pathProgData;
+                return Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\MPDisplay", "ProgramDataPath", @"C:\ProgramData\MPDisplay++\") as string ??
+                       Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MPDisplay", "ProgramDataPath", @"C:\ProgramData\MPDisplay++\") as string;
             }
         }
 
@@ -180,9 +179,8 @@ namespace MPDisplayConfig
         {
             get
             {
-                var installerLang = Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\MPDisplay", "LanguageFile", "Language_en") as string ??
-                                 Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MPDisplay", "LanguageFile", "Language_en") as string;
-                return installerLang;
+                return Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\MPDisplay", "LanguageFile", "Language_en") as string ??
+                       Registry.GetValue("HKEY_LOCAL_MACHINE\\SOFTWARE\\Wow6432Node\\MPDisplay", "LanguageFile", "Language_en") as string;
             }
         }
 
